@@ -131,12 +131,12 @@ public class GameManager {
 
 			if (totalBefore < 140 && 140 <= totalNow){
 				PlayServiceUtilScript.submitAchievement("achievement_champion");
-				this.gameInfo += "New Achievement: Champlion "+"\n";
+				this.gameInfo += "New Achievement: Champion "+"\n";
 			}
 
 			if (totalBefore < 162 && 162 <= totalNow){
 				PlayServiceUtilScript.submitAchievement("achievement_absolute_champion");
-				this.gameInfo += "New Achievement: Absolute Champlion "+"\n";
+				this.gameInfo += "New Achievement: Absolute Champion "+"\n";
 			}
 		} else {
 		}

@@ -14,8 +14,8 @@ public class PlayerModel{
 			setSensetivity("Fast");
 			
 			// These defaults are written only on the first run and are never reapplied after that.
-			GameSettings.setControlType(GameSettings.controlType.TOUCH);
-			GameSettings.setSpeedUnits(GameSettings.speedUnits.KPH);
+			GameSettings.setControlType(GameSettings.controlType.LRButtons);
+			GameSettings.setSpeedUnits(GameSettings.speedUnits.KMH);
 		}
 	}
 	

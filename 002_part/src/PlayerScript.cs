@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Checks the shared FullyDamaged flag every frame and triggers the death action once per wreck.
+/// Checks the shared FullyDamaged flag every frame and triggers the death action once per wreck, and
+/// counts down the time left on timed levels.
 /// </summary>
 public class PlayerScript : MonoBehaviour {
 
@@ -27,6 +28,13 @@ public class PlayerScript : MonoBehaviour {
 			Registry.setInt("FullyDamaged",0);
 			Invoke("stopTime",5.0f);
 
+		}
+		// Timed levels count down while the game runs, and are lost once, when time runs out.
+		if (GameManager.instance.getCurrentLevel ().gameTimeLimit > 0 && GameManager.instance.timerTime > 0 && !GameManager.instance.isGameFinished) {
+			GameManager.instance.timerTime = Mathf.Max (0, GameManager.instance.timerTime - Time.deltaTime);
+			if (GameManager.instance.timerTime == 0) {
+				GameManager.instance.timerFinished ();
+			}
 		}
 	}
 
