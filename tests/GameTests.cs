@@ -102,7 +102,9 @@ public class GameTests : SceneTest {
 		GameObject checkpoint = GameObject.Find("Checkpoint(Clone)");
 		Assert.Equal(100, checkpoint.transform.position.z);
 		Assert.Equal("0/10", game.checkPointInfo);
-		pass(checkpoint);
+		LevelScene.enter(checkpoint);
+		Assert.DoesNotContain(checkpoint.GetComponentsInChildren<Collider>(), collider => collider.enabled);
+		LevelScene.playUntil(() => !checkpoint);
 		Assert.Equal("1/10", game.checkPointInfo);
 		Assert.Equal(50, GameObject.Find("Checkpoint(Clone)").transform.position.z);
 		for (int i = 1; i < 10; i++) {
@@ -191,11 +193,11 @@ public class GameTests : SceneTest {
 		Assert.Equal(0, PlayerModel.instance.getLevelStars("BMW X5", 2));
 		Assert.Equal(28, PlayerModel.instance.getTotalStars());
 		Assert.Equal("New Achievement: Mitsubishi\n", game.gameInfo);
-		Assert.True(count("achievement_mitsubishi at 100") == 1 && count("score 28 on leaderboard_total_stars") == 1 && count("Sound: win") == 1);
 		game.awakeGame();
 		game.enterPositionEvent("finish");
 		Assert.Equal(28, PlayerModel.instance.getTotalStars());
-		foreach ((int before, string achievement) in new[] { (38, "Professional"), (138, "Champion"), (160, "Absolute Champion") }) {
+		Assert.True(count("achievement_mitsubishi at 100") == 1 && count("score 28 on leaderboard_total_stars") == 1 && count("Sound: win") == 2);
+		foreach ((int before, string achievement) in new[] { (37, "Professional"), (137, "Champion"), (159, "Absolute Champion") }) {
 			PlayerModel.instance.setLevelStars("Jeep", 2, 0);
 			PlayerModel.instance.setTotalStars(before);
 			game.awakeGame();
@@ -214,9 +216,10 @@ public class GameTests : SceneTest {
 		Assert.True(game.isWin);
 		game.awakeGame();
 		frames();
-		Assert.True(game.isGameFinished && !game.isWin);
+		Assert.True(game.isGameFinished && !game.isWin && Registry.getInt("FullyDamaged") == 0);
 		Registry.setInt("FullyDamaged", 1);
 		frames();
+		game.doDeathAction();
 		Assert.Equal(1, count("Sound: death"));
 		LevelScene.play(4.9f);
 		Assert.Equal(1, Time.timeScale);
@@ -255,6 +258,8 @@ public class GameTests : SceneTest {
 		Assert.InRange(marker.localScale.x, 1.4f, 1.5f);
 		frames(22);
 		Assert.InRange(marker.localScale.x, 1f, 1.06f);
+		frames(5);
+		Assert.InRange(marker.localScale.x, 1.2f, 1.3f);
 		Assert.False(game.isTimeTrackerNeeded());
 		game.setCurrentLevel(1);
 		Assert.True(game.isTimeTrackerNeeded());
