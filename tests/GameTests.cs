@@ -122,6 +122,15 @@ public class GameTests : SceneTest {
 		LevelScene.play(0.3f);
 		Assert.True(game.isGameFinished && !game.isWin && game.timerTime == 0);
 		Assert.Equal(1, count("Sound: death"));
+		PlayerLoop.Clear();
+		start("BMW X5", 1);
+		for (int i = 0; i < 3; i++) {
+			pass(GameObject.Find("Checkpoint"));
+		}
+		LevelScene.play(game.timerTime + 0.1f);
+		Assert.True(game.isGameFinished);
+		LevelScene.enter(GameObject.Find("Finish"));
+		Assert.True(!game.isWin && PlayerModel.instance.getTotalStars() == 0 && count("Sound: win") == 0);
 	}
 
 	[Fact]

@@ -94,9 +94,8 @@ public class GameManager {
 	}
 
 	public  void doWinAction(){
-		// Guards against a second win; a win after a death is still allowed because isWin is false
-		// then.
-		if (this.isGameFinished && this.isWin) {
+		// Guards against a second win and against a win after a death.
+		if (this.isGameFinished) {
 			return;
 		}
 		this.isGameFinished = true;
