@@ -51,9 +51,7 @@ public abstract class SceneTest {
 	}
 
 	protected static void frames (int count = 1) {
-		for (int i = 0; i < count; i++) {
-			PlayerLoop.Frame(LevelScene.frameTime);
-		}
+		LevelScene.play(count * LevelScene.frameTime);
 	}
 
 	protected static void touch (params Touch[] touches) {
